@@ -2,13 +2,13 @@ using System.Runtime.Serialization;
 
 namespace DorbeVex.SAgent.Contracts
 {
-    [System.Runtime.Serialization.DataContractAttribute]
+    [DataContract]
     public class Credentials
     {
-        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true)]
+        [DataMember(IsRequired = true)]
         public string Name { get; set; }
 
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [DataMember]
         public string Pwd { get; set; }
 
     }
