@@ -6,7 +6,7 @@ namespace DorbeVex.SAgent.Contracts
     [DataContractAttribute]
     public enum BackupType { [EnumMember] Normal, [EnumMember] LiveProtect, [EnumMember] Exchange, [EnumMember] Scheduled }
 
-    [ServiceContract(SessionMode = SessionMode.Required, Namespace = "http://dorbevex.com/", CallbackContract = (typeof(IAgentMonitor)))]
+    [ServiceContract(SessionMode = SessionMode.Required, Namespace = "http://dorbevex.com/", CallbackContract = typeof(IAgentMonitor))]
     public interface IAgent
     {
         [OperationContract(IsOneWay = true)]
